@@ -37,10 +37,10 @@ namespace EZPDCCGXHOSSTSDKInstaller
                 CyInstallerUtils.GetUtils().UpdatePrerequisiteFormat(cyKitOps.PrerequisiteID);
 
                 //Create the installer core for the kit's product ID
-                CyInstallerCore CyCheck = new CyInstallerCore(commandLine, int.Parse(cyKitOps.ProductID));
+                CyInstallerCore installerCore = new CyInstallerCore(commandLine, int.Parse(cyKitOps.ProductID));
                 
                 //Check if prerequisite product 278 is already installed
-                ICyInstProd C4K = CyCheck.PreqManager.GetPrerequisiteFromProductID("278");
+                ICyInstProd C4K = installerCore.PreqManager.GetPrerequisiteFromProductID("278");
 
                 // Prerequisite 278 counts as present only when it is known (non-null) and in any
                 // state other than not installed.
@@ -50,17 +50,17 @@ namespace EZPDCCGXHOSSTSDKInstaller
                 }
 
                 //Checking the type of installation. Silent or GUI
-                if (CyCheck.ExecutionMode.Equals(CyInstallerMode.CY_SILENT_OP_MODE))
+                if (installerCore.ExecutionMode.Equals(CyInstallerMode.CY_SILENT_OP_MODE))
                 {
                     //Perform Silent Installation
-                    CyCheck.PerformSilentOp();
+                    installerCore.PerformSilentOp();
                 }
                 else
                 {
                     //Start User Interface
                     Application.EnableVisualStyles();
 
-                    CyInstallerWizard dlg = new CyInstallerWizard(CyCheck);
+                    CyInstallerWizard dlg = new CyInstallerWizard(installerCore);
 
                     // Blocks until the wizard window closes.
                     Application.Run(dlg);
